@@ -16,6 +16,7 @@ public class RestoreButtonClick : MonoBehaviour {
         // Exact, case-sensitive name match; other objects ignore clicks.
         if (gameObject.name == "Restore") {
             Debug.Log("in restore");
+            Prime31.GoogleIAB.queryInventory(new string[] { "com.sniper3d.noads", "com.sniper3d.unlockallgunsandlevels" });
         }
     }
 }
