@@ -21,6 +21,14 @@ public class AndroidInApps : MonoBehaviour
 		GoogleIAB.queryInventory( skus );
 	}
 	
+	void OnDestroy()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
+	
 	
 	#region Event Listeners
 	

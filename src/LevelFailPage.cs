@@ -72,9 +72,9 @@ public class LevelFailPage : MonoBehaviour {
 			
 		// Home and retry settle at y 0.2 rather than their stored y, while the text returns to its
 		// stored y.
-		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",0.2,"time",0.4,"delay",1,"esetype","easeOutQuint"));		
-		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",0.2,"time",0.4,"delay",0.9,"esetype","easeOutQuint"));		
-		iTween.MoveTo(text.gameObject,iTween.Hash("x",_textPos.x,"y",_textPos.y,"time",0.4,"delay",0.9,"esetype","easeOutQuint"));		
+		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",0.2,"time",0.4,"delay",1,"easetype","easeOutQuint"));		
+		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",0.2,"time",0.4,"delay",0.9,"easetype","easeOutQuint"));		
+		iTween.MoveTo(text.gameObject,iTween.Hash("x",_textPos.x,"y",_textPos.y,"time",0.4,"delay",0.9,"easetype","easeOutQuint"));		
 		
 		 // The tweens end by 1.4 s (delay 1 plus 0.4), so the ad comes after they finish.
 		 Invoke("foradd",1.5f);
