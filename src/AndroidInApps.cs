@@ -72,15 +72,15 @@ public class AndroidInApps : MonoBehaviour
 		Prime31.Utils.logObject( purchases );
 		Prime31.Utils.logObject( skus );
 		
-		foreach (GooglePurchase Bo in purchases)
+		foreach (GooglePurchase purchase in purchases)
 		{				
 				
-		if(Bo.productId=="com.sniper3d.noads")
+		if(purchase.productId=="com.sniper3d.noads")
 		{
 			PlayerPrefs.SetInt("NoAdsBuy",1);
 		}
 		
-		if(Bo.productId=="com.sniper3d.unlockallgunsandlevels")
+		if(purchase.productId=="com.sniper3d.unlockallgunsandlevels")
 		{
 			PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions,20);
 			PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
