@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 
 // One class, so the tests that share the engine's static state run one after another; each starts the example's world anew.
-public class JobTests
+public class ScriptTests
 {
 	StringWriter log = new StringWriter();
 
-	public JobTests()
+	public ScriptTests()
 	{
 		Console.SetOut(log);
 		Game.Start();
